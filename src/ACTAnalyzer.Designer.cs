@@ -35,6 +35,7 @@ namespace HP25LP
 			this.SaveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.loadMetaDataToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.preferencesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.exitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.analysisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.findSubroutinesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -76,6 +77,7 @@ namespace HP25LP
             this.saveAsToolStripMenuItem,
             this.loadMetaDataToolStripMenuItem,
             this.saveMetaDataToolStripMenuItem,
+            this.preferencesToolStripMenuItem,
             this.exitToolStripMenuItem1});
 			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
 			this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
@@ -100,6 +102,7 @@ namespace HP25LP
 			this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
 			this.saveAsToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
 			this.saveAsToolStripMenuItem.Text = "SaveAs";
+			this.saveAsToolStripMenuItem.Click += new System.EventHandler(this.saveAsToolStripMenuItem_Click);
 			// 
 			// loadMetaDataToolStripMenuItem
 			// 
@@ -107,6 +110,13 @@ namespace HP25LP
 			this.loadMetaDataToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
 			this.loadMetaDataToolStripMenuItem.Text = "Load Metadata";
 			this.loadMetaDataToolStripMenuItem.Click += new System.EventHandler(this.loadMetaDataToolStripMenuItem_Click);
+			// 
+			// preferencesToolStripMenuItem
+			// 
+			this.preferencesToolStripMenuItem.Name = "preferencesToolStripMenuItem";
+			this.preferencesToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.preferencesToolStripMenuItem.Text = "Preferences";
+			this.preferencesToolStripMenuItem.Click += new System.EventHandler(this.preferencesToolStripMenuItem_Click);
 			// 
 			// exitToolStripMenuItem1
 			// 
@@ -226,6 +236,7 @@ namespace HP25LP
 		private System.Windows.Forms.ToolStripMenuItem SaveToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem saveAsToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem loadMetaDataToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem preferencesToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem1;
 		private System.Windows.Forms.ToolStripMenuItem analysisToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem findSubroutinesToolStripMenuItem;

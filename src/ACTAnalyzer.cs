@@ -1,0 +1,239 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using ACTEmulator;
+
+namespace HP25LP
+{
+	public partial class ACTAnalyzer : Form
+	{
+		/// <summary>
+		/// The listing, one row a ROM word: address (0-6), label (7-12), word (14-17) and
+		/// mnemonic (19 on).
+		/// </summary>
+		public string[] opcodebuf = new string[0];
+		public int[] programflow = new int[0];
+		public bool ShowHex, ShowInstructionCount;
+		public opcodedisplay Disassembly;
+		/// <summary>
+		/// The ROM file that Save writes, null while none is open, and the words read from it.
+		/// </summary>
+		public string ROMFile;
+		private ushort[] ROM = new ushort[0];
+
+		public ACTAnalyzer()
+		{
+			InitializeComponent();
+			Globals.App = this;
+		}
+
+		/// <summary>
+		/// The word column as the disassembly window writes it: 4 octal digits, or a blank and 3
+		/// hex digits when ShowHex is set.
+		/// </summary>
+		private string WordColumn(int word)
+		{
+			if (ShowHex)
+				return " " + Convert.ToString(word, 16).PadLeft(3, '0').ToUpper();
+			return Convert.ToString(word, 8).PadLeft(4, '0');
+		}
+
+		/// <summary>
+		/// Reads a row's word column back in either form; -1 when it reads as neither ("????").
+		/// </summary>
+		private int ReadWord(string row)
+		{
+			try
+			{
+				string s = row.Substring(14, 4);
+				if (s[0] == ' ')
+					return Convert.ToInt32(s.Substring(1), 16);
+				return Convert.ToInt32(s, 8);
+			}
+			catch
+			{
+				return -1;
+			}
+		}
+
+		/// <summary>
+		/// Shows the disassembly window at row, creating it when it is not open.
+		/// </summary>
+		private void ShowListing(int row)
+		{
+			if (Disassembly == null || !opcodedisplay.Loaded)
+			{
+				Disassembly = new opcodedisplay();
+				Disassembly.Show();
+			}
+			else
+				Disassembly.SetROMsize(opcodebuf.Length);
+			Disassembly.ShowDisassembly(row);
+		}
+
+		private void Redraw()
+		{
+			if (Disassembly != null && opcodedisplay.Loaded)
+				Disassembly.ShowDisassembly(Disassembly.FirstLine);
+		}
+
+		/// <summary>
+		/// Reads the ROM file (two bytes a word, low byte first) and disassembles it in address
+		/// order with one disassembler, which keeps state from word to word.
+		/// </summary>
+		public void OpenROM(string FileName)
+		{
+			ACTDisassembler disassembler = new ACTDisassembler();
+			string inst;
+
+			using (BinaryReader reader = new BinaryReader(File.OpenRead(FileName)))
+			{
+				ROM = new ushort[reader.BaseStream.Length / 2];
+				for (int i = 0; i < ROM.Length; i++)
+					ROM[i] = reader.ReadUInt16();
+			}
+			ROMFile = FileName;
+			opcodebuf = new string[ROM.Length];
+			for (int i = 0; i < ROM.Length; i++)
+			{
+				inst = disassembler.woodstock_disassemble_inst(i, ROM[i]);
+				opcodebuf[i] = inst.Substring(0, 7) + "".PadRight(6) + " " + WordColumn(ROM[i]) + inst.Substring(12);
+			}
+			programflow = new int[opcodebuf.Length];
+			ShowListing(0);
+		}
+
+		public int GetOpcode(string s)
+		{
+			return Globals.Assembler.GetOpcode(s);
+		}
+
+		/// <summary>
+		/// Returns the row whose label (columns 7-12) is name, or -1.
+		/// </summary>
+		public int FindLabel(string name)
+		{
+			for (int i = 0; i < opcodebuf.Length; i++)
+				if (name.Length > 0 && opcodebuf[i].Substring(7, 6).Trim() == name)
+					return i;
+			return -1;
+		}
+
+		/// <summary>
+		/// Writes the open ROM file, each word read back from its row. A row whose word column
+		/// does not read ("????") keeps the word it had; a row past the old ROM gets 0.
+		/// </summary>
+		public void SaveCode()
+		{
+			if (ROMFile == null)
+				return;
+			Array.Resize(ref ROM, opcodebuf.Length);
+			for (int i = 0; i < opcodebuf.Length; i++)
+				if (ReadWord(opcodebuf[i]) >= 0)
+					ROM[i] = (ushort)ReadWord(opcodebuf[i]);
+			try
+			{
+				using (BinaryWriter writer = new BinaryWriter(File.Create(ROMFile)))
+					foreach (ushort word in ROM)
+						writer.Write(word);
+			}
+			catch (Exception e)
+			{
+				MessageBox.Show(e.Message);
+			}
+		}
+
+		private void openROMToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog dialog = new OpenFileDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
+			{
+				try
+				{
+					OpenROM(dialog.FileName);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message);
+				}
+			}
+		}
+
+		private void saveToolStripMenuItem2_Click(object sender, EventArgs e)
+		{
+			SaveCode();
+		}
+
+		private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			SaveFileDialog dialog = new SaveFileDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
+			{
+				ROMFile = dialog.FileName;
+				SaveCode();
+			}
+		}
+
+		private void preferencesToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			Preferences preferences = new Preferences();
+			preferences.ShowHex = ShowHex;
+			preferences.ShowInstructionCount = ShowInstructionCount;
+			if (preferences.ShowDialog() == DialogResult.OK)
+			{
+				ShowHex = preferences.ShowHex;
+				ShowInstructionCount = preferences.ShowInstructionCount;
+				Redraw();
+			}
+		}
+
+		private void exitToolStripMenuItem1_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+
+		private void loadMetaDataToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void saveMetaDataToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void exportMetadataToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void importMetadataToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void exportASMToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void importASMToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void findSubroutinesToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void findUnknownSubroutinesToolStripMenuItem1_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void exploreBaseAddressesToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void assemblerToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void anyToAnyToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+	}
+}
