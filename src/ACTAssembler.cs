@@ -499,7 +499,7 @@ namespace HP25LP
 				// Only the first line is kept, so text pasted with a trailing listing line still
 				// parses.
 				if ((i = s.IndexOf('\r')) > 0)
-					s = opcodestring.Substring(0, i).Trim();
+					s = s.Substring(0, i).Trim();
 				if (s.Length >= 3)
 					if (s.Substring(0, 3) == "???")
 						return -1;

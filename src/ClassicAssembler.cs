@@ -145,7 +145,7 @@ namespace HP25LP
             {
                 line = opcodestring.Trim();
                 if ((i = line.IndexOf('\r')) > 0)
-                    line = opcodestring.Substring(0, i).Trim();
+                    line = line.Substring(0, i).Trim();
 
                 // "???" fills unused slots in the tables. Rejecting it here keeps those slots from
                 // matching.

@@ -64,7 +64,7 @@ namespace HP25LP
             {
                 line = opcodestring.Trim();
                 if ((i = line.IndexOf('\r')) > 0)
-                    line = opcodestring.Substring(0, i).Trim();
+                    line = line.Substring(0, i).Trim();
 
                 if (line.Length >= 3 && line.Substring(0, 3) == "???")
                     return -1;
