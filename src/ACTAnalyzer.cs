@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ACTEmulator;
@@ -114,7 +115,7 @@ namespace HP25LP
 		public int FindLabel(string name)
 		{
 			for (int i = 0; i < opcodebuf.Length; i++)
-				if (name.Length > 0 && opcodebuf[i].Substring(7, 6).Trim() == name)
+				if (name.Length > 0 && Label(i) == name)
 					return i;
 			return -1;
 		}
@@ -141,6 +142,95 @@ namespace HP25LP
 			{
 				MessageBox.Show(e.Message);
 			}
+		}
+
+		private string Label(int row)
+		{
+			return opcodebuf[row].Substring(7, 6).Trim();
+		}
+
+		private void SetLabel(int row, string label)
+		{
+			opcodebuf[row] = opcodebuf[row].Substring(0, 7) + label.PadRight(6).Substring(0, 6) + opcodebuf[row].Substring(13);
+		}
+
+		private string Octal(int value)
+		{
+			return Convert.ToString(value, 8).PadLeft(4, '0');
+		}
+
+		/// <summary>
+		/// Writes one line a labelled row: its address in octal, a blank, the label.
+		/// </summary>
+		public void SaveMetadata(string FileName)
+		{
+			List<string> lines = new List<string>();
+			for (int i = 0; i < opcodebuf.Length; i++)
+				if (Label(i) != "")
+					lines.Add(Octal(i) + " " + Label(i));
+			try
+			{
+				File.WriteAllLines(FileName, lines);
+			}
+			catch (Exception e)
+			{
+				MessageBox.Show(e.Message);
+			}
+		}
+
+		/// <summary>
+		/// Puts each label into its row. A line that is not an octal address inside the listing
+		/// followed by a label is passed over.
+		/// </summary>
+		public void LoadMetadata(string FileName)
+		{
+			try
+			{
+				foreach (string line in File.ReadAllLines(FileName))
+				{
+					try
+					{
+						string[] fields = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+						SetLabel(Convert.ToInt32(fields[0], 8), fields[1]);
+					}
+					catch { }
+				}
+			}
+			catch (Exception e)
+			{
+				MessageBox.Show(e.Message);
+			}
+			Redraw();
+		}
+
+		/// <summary>
+		/// The disassembly window writes the listing to the file named by its Title.
+		/// </summary>
+		public void ExportASM(string FileName)
+		{
+			Disassembly.Title = FileName;
+			if (!Disassembly.SaveCode())
+				MessageBox.Show("Could not write " + FileName);
+		}
+
+		/// <summary>
+		/// The file's lines become the listing; each row's text from column 19 is assembled into
+		/// its word column, "????" where it does not assemble. SaveCode makes the words follow.
+		/// </summary>
+		public void ImportASM(string FileName)
+		{
+			string[] rows = File.ReadAllLines(FileName);
+			int word;
+
+			for (int i = 0; i < rows.Length; i++)
+			{
+				rows[i] = rows[i].PadRight(19);
+				word = GetOpcode(rows[i].Substring(19));
+				rows[i] = rows[i].Substring(0, 14) + (word < 0 ? "????" : WordColumn(word)) + rows[i].Substring(18);
+			}
+			opcodebuf = rows;
+			programflow = new int[opcodebuf.Length];
+			ShowListing(0);
 		}
 
 		private void openROMToolStripMenuItem_Click(object sender, EventArgs e)
@@ -194,26 +284,51 @@ namespace HP25LP
 
 		private void loadMetaDataToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			if (ROMFile != null && File.Exists(Path.ChangeExtension(ROMFile, ".meta")))
+				LoadMetadata(Path.ChangeExtension(ROMFile, ".meta"));
 		}
 
 		private void saveMetaDataToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			if (ROMFile != null)
+				SaveMetadata(Path.ChangeExtension(ROMFile, ".meta"));
 		}
 
 		private void exportMetadataToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			SaveFileDialog dialog = new SaveFileDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
+				SaveMetadata(dialog.FileName);
 		}
 
 		private void importMetadataToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			OpenFileDialog dialog = new OpenFileDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
+				LoadMetadata(dialog.FileName);
 		}
 
 		private void exportASMToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			SaveFileDialog dialog = new SaveFileDialog();
+			if (opcodebuf.Length > 0 && dialog.ShowDialog() == DialogResult.OK)
+				ExportASM(dialog.FileName);
 		}
 
 		private void importASMToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			OpenFileDialog dialog = new OpenFileDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
+			{
+				try
+				{
+					ImportASM(dialog.FileName);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message);
+				}
+			}
 		}
 
 		private void findSubroutinesToolStripMenuItem_Click(object sender, EventArgs e)
