@@ -233,6 +233,123 @@ namespace HP25LP
 			ShowListing(0);
 		}
 
+		/// <summary>
+		/// The row's text from column 19 on, trimmed.
+		/// </summary>
+		private string Mnemonic(int row)
+		{
+			return opcodebuf[row].Length > 19 ? opcodebuf[row].Substring(19).Trim() : "";
+		}
+
+		/// <summary>
+		/// For each row, the number of jsb rows whose octal target it is.
+		/// </summary>
+		private int[] CountCalls()
+		{
+			int[] calls = new int[opcodebuf.Length];
+			for (int i = 0; i < opcodebuf.Length; i++)
+			{
+				try
+				{
+					if (Mnemonic(i).StartsWith("jsb"))
+						calls[Convert.ToInt32(Mnemonic(i).Substring(3).Trim().Split()[0], 8)]++;
+				}
+				catch { }
+			}
+			return calls;
+		}
+
+		/// <summary>
+		/// Counts the calls into programflow and labels each called row that has no label
+		/// "S" and its address. One line a called row: label, address, calls.
+		/// </summary>
+		public List<string> FindSubroutines()
+		{
+			List<string> report = new List<string>();
+			programflow = CountCalls();
+			for (int i = 0; i < opcodebuf.Length; i++)
+				if (programflow[i] > 0)
+				{
+					if (Label(i) == "")
+						SetLabel(i, "S" + Octal(i));
+					report.Add(Label(i) + " " + Octal(i) + " " + programflow[i]);
+				}
+			Redraw();
+			return report;
+		}
+
+		public List<string> FindUnknownSubroutines()
+		{
+			List<string> report = new List<string>();
+			int[] calls = CountCalls();
+			for (int i = 0; i < opcodebuf.Length; i++)
+				if (calls[i] > 0 && Label(i) == "")
+					report.Add(Octal(i) + " " + calls[i]);
+			return report;
+		}
+
+		/// <summary>
+		/// "select rom NN" and "delayed rom NN" switch to page NN (octal), base address NN * 256.
+		/// One line a base address: the address and how many rows switch to it.
+		/// </summary>
+		public List<string> ExploreBaseAddresses()
+		{
+			List<string> report = new List<string>();
+			SortedDictionary<int, int> bases = new SortedDictionary<int, int>();
+			int page;
+			for (int i = 0; i < opcodebuf.Length; i++)
+			{
+				try
+				{
+					if (Mnemonic(i).StartsWith("select rom ") || Mnemonic(i).StartsWith("delayed rom "))
+					{
+						page = Convert.ToInt32(Mnemonic(i).Substring(11).Trim().Split()[0], 8) * 256;
+						bases[page] = bases.ContainsKey(page) ? bases[page] + 1 : 1;
+					}
+				}
+				catch { }
+			}
+			foreach (KeyValuePair<int, int> entry in bases)
+				report.Add(Octal(entry.Key) + " " + entry.Value);
+			return report;
+		}
+
+		/// <summary>
+		/// Assembles each row's text and reports the rows that do not give their word back.
+		/// </summary>
+		public List<string> TestAssembler()
+		{
+			List<string> report = new List<string>();
+			int word;
+			for (int i = 0; i < opcodebuf.Length; i++)
+			{
+				word = GetOpcode(opcodebuf[i].PadRight(19).Substring(19));
+				if (word != ReadWord(opcodebuf[i]))
+					report.Add(opcodebuf[i] + " " + word);
+			}
+			report.Add(report.Count + " of " + opcodebuf.Length + " rows differ");
+			return report;
+		}
+
+		/// <summary>
+		/// Disassembles each ten-bit word on its own at address 0 and assembles its text again.
+		/// </summary>
+		public List<string> AnyToAny()
+		{
+			List<string> report = new List<string>();
+			string text;
+			int word;
+			for (int i = 0; i < 1024; i++)
+			{
+				text = new ACTDisassembler().woodstock_disassemble_inst(0, i).Substring(13);
+				word = GetOpcode(text);
+				if (word != i)
+					report.Add(Octal(i) + " " + text + " " + word);
+			}
+			report.Add(report.Count + " of 1024 words differ");
+			return report;
+		}
+
 		private void openROMToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog dialog = new OpenFileDialog();
@@ -331,24 +448,36 @@ namespace HP25LP
 			}
 		}
 
+		private void ShowReport(string Caption, List<string> Lines)
+		{
+			ValueDecimal report = new ValueDecimal(Lines);
+			report.Text = Caption;
+			report.Show();
+		}
+
 		private void findSubroutinesToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			ShowReport(findSubroutinesToolStripMenuItem.Text, FindSubroutines());
 		}
 
 		private void findUnknownSubroutinesToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
+			ShowReport(findUnknownSubroutinesToolStripMenuItem1.Text, FindUnknownSubroutines());
 		}
 
 		private void exploreBaseAddressesToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			ShowReport(exploreBaseAddressesToolStripMenuItem.Text, ExploreBaseAddresses());
 		}
 
 		private void assemblerToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			ShowReport(assemblerToolStripMenuItem.Text, TestAssembler());
 		}
 
 		private void anyToAnyToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			ShowReport(anyToAnyToolStripMenuItem.Text, AnyToAny());
 		}
 	}
 }
