@@ -114,9 +114,10 @@ namespace HP25LP
 		/// </summary>
 		public int FindLabel(string name)
 		{
-			for (int i = 0; i < opcodebuf.Length; i++)
-				if (name.Length > 0 && Label(i) == name)
-					return i;
+			if (name.Length > 0)
+				for (int i = 0; i < opcodebuf.Length; i++)
+					if (Label(i) == name)
+						return i;
 			return -1;
 		}
 
@@ -126,12 +127,14 @@ namespace HP25LP
 		/// </summary>
 		public void SaveCode()
 		{
+			int value;
+
 			if (ROMFile == null)
 				return;
 			Array.Resize(ref ROM, opcodebuf.Length);
 			for (int i = 0; i < opcodebuf.Length; i++)
-				if (ReadWord(opcodebuf[i]) >= 0)
-					ROM[i] = (ushort)ReadWord(opcodebuf[i]);
+				if ((value = ReadWord(opcodebuf[i])) >= 0)
+					ROM[i] = (ushort)value;
 			try
 			{
 				using (BinaryWriter writer = new BinaryWriter(File.Create(ROMFile)))
