@@ -498,7 +498,7 @@ namespace HP25LP
 				s = opcodestring.Trim();
 				// Only the first line is kept, so text pasted with a trailing listing line still
 				// parses.
-				if ((i = s.IndexOf('\r')) > 0)
+				if ((i = s.IndexOf('\n')) > 0)
 					s = s.Substring(0, i).Trim();
 				if (s.Length >= 3)
 					if (s.Substring(0, 3) == "???")

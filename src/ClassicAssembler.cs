@@ -144,7 +144,7 @@ namespace HP25LP
             try
             {
                 line = opcodestring.Trim();
-                if ((i = line.IndexOf('\r')) > 0)
+                if ((i = line.IndexOf('\n')) > 0)
                     line = line.Substring(0, i).Trim();
 
                 // "???" fills unused slots in the tables. Rejecting it here keeps those slots from

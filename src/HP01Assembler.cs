@@ -63,7 +63,7 @@ namespace HP25LP
             try
             {
                 line = opcodestring.Trim();
-                if ((i = line.IndexOf('\r')) > 0)
+                if ((i = line.IndexOf('\n')) > 0)
                     line = line.Substring(0, i).Trim();
 
                 if (line.Length >= 3 && line.Substring(0, 3) == "???")

@@ -101,11 +101,11 @@ namespace HP25LP
                 {
                     s[j] = "";
                 }
-                // The TextBox joins Lines with CR LF, so each row before the current one adds its
-                // length plus 2. For example, ten 20-character rows give pos = 220.
+                // The TextBox joins Lines with Environment.NewLine (CR LF on Windows, LF under
+                // Mono), so each row before the current one adds its length plus that line end.
                 if (j < 10)
                 {
-                    pos += s[j].Length + 2;
+                    pos += s[j].Length + Environment.NewLine.Length;
                 }
               i++;
             }
@@ -222,13 +222,13 @@ namespace HP25LP
             {
                 if ((e.KeyChar == '\r') && (LineChanged >= 20))
                 {
-                    s = Box.Text.Substring(LineChanged + 19, 30);
-                    // Tries GetOpcode on each suffix from column 19, over at most 30 characters.
-                    // It stops at LF, ';' or "//".
+                    s = Box.Text.Substring(LineChanged + 19, Math.Min(30, Box.Text.Length - LineChanged - 19));
+                    // Tries GetOpcode on each suffix from column 19, over at most 30 characters
+                    // and no further than the end of the text. It stops at LF, ';' or "//".
                     for (int j = 0; (j < s.Length) &&
                          (Box.Text[LineChanged + 19 + j] != 10) &&
                          (Box.Text[LineChanged + 19 + j] != ';') &&
-                         (Box.Text.Substring(LineChanged + 19 + j, 2) != "//"); j++)
+                         !Box.Text.Substring(LineChanged + 19 + j).StartsWith("//"); j++)
                     {
                         s = Box.Text.Substring(LineChanged + 19 + j);
                         i = Globals.App.GetOpcode(s);

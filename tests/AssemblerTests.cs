@@ -63,6 +63,7 @@ namespace HP25LP.Tests
 			Assert.Equal(-1, Assembler.GetOpcode("???"));
 			Assert.Equal(-1, Assembler.GetOpcode("xyzzy"));
 			Assert.Equal(83, Assembler.GetOpcode(" then go to 0123\r\n0-0125: x"));
+			Assert.Equal(83, Assembler.GetOpcode(" then go to 0123\n0-0125: x"));
 		}
 
 		[Fact]
@@ -129,6 +130,7 @@ namespace HP25LP.Tests
 		{
 			Assert.Equal(-1, Assembler.GetOpcode("???"));
 			Assert.Equal(335, Assembler.GetOpcode(" go to 0123\r\nx"));
+			Assert.Equal(335, Assembler.GetOpcode(" go to 0123\nx"));
 			Assert.Equal("0-0000:       0000 return", Assembler.GetMnemonic("0-0000:       0000 return  ; x"));
 		}
 
@@ -187,6 +189,7 @@ namespace HP25LP.Tests
 		{
 			Assert.Equal(-1, Assembler.GetOpcode("???", 0));
 			Assert.Equal(335, Assembler.GetOpcode("  GOTO 123\r\nx", 0));
+			Assert.Equal(78, Assembler.GetOpcode("C=C+1\nx", 0));
 		}
 	}
 

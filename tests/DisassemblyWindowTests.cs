@@ -1,0 +1,39 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HP25LP.Tests
+{
+	public class DisassemblyWindowTests : MainWindow
+	{
+		[Fact]
+		public void EnterAssemblesTheTypedRowIntoItsWordColumn()
+		{
+			WriteRom(0, 0, 0);
+			App.OpenROM(RomFile);
+			TextBox Box = App.Disassembly.Controls.OfType<TextBox>().Single();
+
+			Assert.Equal(Box.Text.IndexOf("0-0000:"), Box.SelectionStart);
+			Assert.Equal("0-0001:       0140 select rom 01", Retype(Box, "0-0001:       0000 nop", "select rom 01"));
+			Assert.Equal("0-0002:       1020 return", Retype(Box, "0-0002:       0000 nop", "return"));
+		}
+
+		/// <summary>
+		/// Puts text at column 19 of the row, cuts the empty rows after the listing so that the
+		/// last row ends the box, then presses a key at column 19 and Enter through the box's
+		/// KeyPress event. Returns the row as the box shows it then.
+		/// </summary>
+		string Retype(TextBox Box, string row, string text)
+		{
+			MethodInfo OnKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+			string typed = row.Substring(0, 19) + text;
+
+			Box.Text = Box.Text.Replace(row, typed).TrimEnd();
+			Box.SelectionStart = Box.Text.IndexOf(typed) + 19;
+			OnKeyPress.Invoke(Box, new object[] { new KeyPressEventArgs(text[0]) });
+			OnKeyPress.Invoke(Box, new object[] { new KeyPressEventArgs('\r') });
+			return Box.Lines.First(line => line.StartsWith(row.Substring(0, 7)));
+		}
+	}
+}
