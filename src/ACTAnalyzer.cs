@@ -30,10 +30,12 @@ namespace HP25LP
 
 		/// <summary>
 		/// The word column as the disassembly window writes it: 4 octal digits, or a blank and 3
-		/// hex digits when ShowHex is set.
+		/// hex digits when ShowHex is set; "????" for a word below 0, text that did not assemble.
 		/// </summary>
 		private string WordColumn(int word)
 		{
+			if (word < 0)
+				return "????";
 			if (ShowHex)
 				return " " + Convert.ToString(word, 16).PadLeft(3, '0').ToUpper();
 			return Convert.ToString(word, 8).PadLeft(4, '0');
@@ -217,8 +219,9 @@ namespace HP25LP
 		}
 
 		/// <summary>
-		/// The file's lines become the listing; each row's text from column 19 is assembled into
-		/// its word column, "????" where it does not assemble. SaveCode makes the words follow.
+		/// The file's lines become the listing, so a label is looked up among the file's own rows;
+		/// then each row's text from column 19 is assembled into its word column, "????" where it
+		/// does not assemble. SaveCode makes the words follow.
 		/// </summary>
 		public void ImportASM(string FileName)
 		{
@@ -226,12 +229,13 @@ namespace HP25LP
 			int word;
 
 			for (int i = 0; i < rows.Length; i++)
-			{
 				rows[i] = rows[i].PadRight(19);
-				word = GetOpcode(rows[i].Substring(19));
-				rows[i] = rows[i].Substring(0, 14) + (word < 0 ? "????" : WordColumn(word)) + rows[i].Substring(18);
-			}
 			opcodebuf = rows;
+			for (int i = 0; i < rows.Length; i++)
+			{
+				word = GetOpcode(rows[i].Substring(19));
+				rows[i] = rows[i].Substring(0, 14) + WordColumn(word) + rows[i].Substring(18);
+			}
 			programflow = new int[opcodebuf.Length];
 			ShowListing(0);
 		}
@@ -245,7 +249,22 @@ namespace HP25LP
 		}
 
 		/// <summary>
-		/// For each row, the number of jsb rows whose octal target it is.
+		/// A jump target as the assemblers read it: an octal address, or else the row of that label.
+		/// </summary>
+		private int Target(string s)
+		{
+			try
+			{
+				return Convert.ToInt32(s, 8);
+			}
+			catch
+			{
+				return FindLabel(s);
+			}
+		}
+
+		/// <summary>
+		/// For each row, the number of jsb rows whose target, octal or a label, it is.
 		/// </summary>
 		private int[] CountCalls()
 		{
@@ -255,7 +274,7 @@ namespace HP25LP
 				try
 				{
 					if (Mnemonic(i).StartsWith("jsb"))
-						calls[Convert.ToInt32(Mnemonic(i).Substring(3).Trim().Split()[0], 8)]++;
+						calls[Target(Mnemonic(i).Substring(3).Trim().Split()[0])]++;
 				}
 				catch { }
 			}
@@ -328,7 +347,7 @@ namespace HP25LP
 			{
 				word = GetOpcode(opcodebuf[i].PadRight(19).Substring(19));
 				if (word != ReadWord(opcodebuf[i]))
-					report.Add(opcodebuf[i] + " " + word);
+					report.Add(opcodebuf[i] + " " + WordColumn(word));
 			}
 			report.Add(report.Count + " of " + opcodebuf.Length + " rows differ");
 			return report;
@@ -347,7 +366,7 @@ namespace HP25LP
 				text = new ACTDisassembler().woodstock_disassemble_inst(0, i).Substring(13);
 				word = GetOpcode(text);
 				if (word != i)
-					report.Add(Octal(i) + " " + text + " " + word);
+					report.Add(Octal(i) + " " + text + " " + WordColumn(word));
 			}
 			report.Add(report.Count + " of 1024 words differ");
 			return report;

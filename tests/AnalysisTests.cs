@@ -18,9 +18,10 @@ namespace HP25LP.Tests
 		{
 			OpenCallingRom();
 			SetLabel(5, "KNOWN");
+			App.opcodebuf[6] = App.opcodebuf[6].Substring(0, 19) + "jsb KNOWN";
 
-			Assert.Equal(new[] { "S0004 0004 2", "KNOWN 0005 1" }, App.FindSubroutines());
-			Assert.Equal(new[] { 0, 0, 0, 0, 2, 1, 0 }, App.programflow);
+			Assert.Equal(new[] { "S0004 0004 2", "KNOWN 0005 2" }, App.FindSubroutines());
+			Assert.Equal(new[] { 0, 0, 0, 0, 2, 2, 0 }, App.programflow);
 			Assert.Equal(4, App.FindLabel("S0004"));
 			Assert.Equal(5, App.FindLabel("KNOWN"));
 		}
@@ -50,7 +51,7 @@ namespace HP25LP.Tests
 			OpenCallingRom();
 			App.opcodebuf[5] = App.opcodebuf[5].Substring(0, 14) + "0001" + App.opcodebuf[5].Substring(18);
 
-			Assert.Equal(new[] { "0-0005:       0001 nop 0", "1 of 7 rows differ" }, App.TestAssembler());
+			Assert.Equal(new[] { "0-0005:       0001 nop 0000", "1 of 7 rows differ" }, App.TestAssembler());
 		}
 
 		[Fact]
@@ -58,7 +59,8 @@ namespace HP25LP.Tests
 		{
 			var report = App.AnyToAny();
 
-			Assert.Contains("0200 ??? -1", report);
+			Assert.Contains("0200 ??? ????", report);
+			Assert.Contains("1044 if p = 1 0544", report);
 			Assert.Equal(report.Count - 1 + " of 1024 words differ", report[report.Count - 1]);
 		}
 	}

@@ -49,10 +49,14 @@ namespace HP25LP.Tests
 		{
 			WriteRom(0x81, 0xd4);
 			App.OpenROM(RomFile);
+			SetLabel(0, "OLD");
 			File.WriteAllLines(Other, new[] {
 				"0-0000:       0201 return",
 				"0-0001:       0324 xyzzy",
-				"0-0002:" });
+				"0-0002:",
+				"0-0003:       0000 jsb END",
+				"0-0004:       0000 jsb OLD",
+				"0-0005:END    0000 nop" });
 
 			App.ImportASM(Other);
 			App.SaveCode();
@@ -60,7 +64,9 @@ namespace HP25LP.Tests
 			Assert.Equal("0-0000:       1020 return", App.opcodebuf[0]);
 			Assert.Equal("0-0001:       ???? xyzzy", App.opcodebuf[1]);
 			Assert.Equal("0-0002:       ???? ", App.opcodebuf[2]);
-			Assert.Equal(new ushort[] { 528, 0xd4, 0 }, ReadRom());
+			Assert.Equal("0-0003:       0025 jsb END", App.opcodebuf[3]);
+			Assert.Equal("0-0004:       ???? jsb OLD", App.opcodebuf[4]);
+			Assert.Equal(new ushort[] { 528, 0xd4, 0, 21, 0, 0 }, ReadRom());
 		}
 	}
 }
