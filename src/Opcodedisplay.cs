@@ -220,7 +220,7 @@ namespace HP25LP
             if ((e.KeyChar == '\r') || (col < 20 && (col < 7 || col >= 14) &&
                 ((col != 19) || (e.KeyChar < 32))))
             {
-                if ((e.KeyChar == '\r') && (LineChanged >= 20))
+                if ((e.KeyChar == '\r') && (LineChanged >= 10 * Environment.NewLine.Length))
                 {
                     s = Box.Text.Substring(LineChanged + 19, Math.Min(30, Box.Text.Length - LineChanged - 19));
                     // Tries GetOpcode on each suffix from column 19, over at most 30 characters
@@ -284,9 +284,9 @@ namespace HP25LP
             int col;
 
             // SelectionStart is the offset in the whole text, not the column, so this only affects
-            // the first 20 characters of the box.
+            // the ten blank rows' line ends at the start of the box.
             col = Box.SelectionStart;
-            if ((col < 20) && (e.KeyCode != Keys.Right))
+            if ((col < 10 * Environment.NewLine.Length) && (e.KeyCode != Keys.Right))
             {
                 e.Handled = true;
             }

@@ -15,6 +15,7 @@ namespace HP25LP.Tests
 			TextBox Box = App.Disassembly.Controls.OfType<TextBox>().Single();
 
 			Assert.Equal(Box.Text.IndexOf("0-0000:"), Box.SelectionStart);
+			Assert.Equal("0-0000:       1020 return", Retype(Box, "0-0000:       0000 nop", "return"));
 			Assert.Equal("0-0001:       0140 select rom 01", Retype(Box, "0-0001:       0000 nop", "select rom 01"));
 			Assert.Equal("0-0002:       1020 return", Retype(Box, "0-0002:       0000 nop", "return"));
 		}
