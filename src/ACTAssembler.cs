@@ -584,7 +584,7 @@ namespace HP25LP
 						{
 							s = s.Substring(j);
 							var SplitOperands = s.Split();
-							Mnemonic = misc_xx_mnem[i] + " " + SplitOperands[0];
+							Mnemonic = misc_xx_mnem[i] + SplitOperands[0];
 							// "data -> c" takes no operand and always encodes as 56.
 							if ((l = i & 0xf) == 12) // "data -> c"
 								return ((56));
@@ -677,9 +677,10 @@ namespace HP25LP
 				{
 					j = nut_arith_mnem[i].Length;
 					if (s.Length >= j)
-						if (s.Substring(0, j) == nut_arith_mnem[i])
+						if (s.Split(' ')[0] == nut_arith_mnem[i])
 						{
-							// In this spelling the field follows the mnemonic after one space and
+							// In this spelling the mnemonic is matched as a whole word, so "C=-C"
+							// does not claim "C=-C-1". The field follows it after one space and
 							// takes no brackets.
 							var s1 = s.Split(' ');
 							Mnemonic = nut_arith_mnem[i] + " " + s1[1];

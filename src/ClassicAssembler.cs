@@ -232,7 +232,7 @@ namespace HP25LP
                         string test = line.Substring(imnem);
                         string[] parms = test.Split(' ');
                         val = Convert.ToInt32(parms[0]);
-                        Mnemonic = classic_misc_xx_mnem[i] + ' ' + val;
+                        Mnemonic = classic_misc_xx_mnem[i] + val;
                         // These five forms put the argument at bit 7 and use bit 6 or 9 as part of
                         // the code. All others put it at bit 6. Example: "p = 5" is (3 << 2) | (5
                         // << 6) = 332.

@@ -175,10 +175,10 @@ namespace HP25LP
                     }
                     else
                     {
-                        // In count mode the first 19 buffered characters are kept, so edits to the
+                        // In count mode the first 13 buffered characters are kept, so edits to the
                         // count columns are discarded.
-                        Globals.App.opcodebuf[i] = Globals.App.opcodebuf[i].Substring(0, 19) +
-                                                   textBoxDisassembly.Lines[j].Substring(19);
+                        Globals.App.opcodebuf[i] = Globals.App.opcodebuf[i].Substring(0, 13) +
+                                                   textBoxDisassembly.Lines[j].Substring(13);
                     }
                 }
                 i++;

@@ -55,6 +55,7 @@ namespace HP25LP.Tests
 			Assert.Equal(858, Assembler.GetOpcode("if a[w] # 0"));
 			Assert.Equal(-1, Assembler.GetOpcode("a + c -> a"));
 			Assert.Equal(346, Assembler.GetOpcode("A=A+C W"));
+			Assert.Equal(698, Assembler.GetOpcode("C=-C-1 W"));
 		}
 
 		[Fact]
@@ -71,6 +72,7 @@ namespace HP25LP.Tests
 		{
 			Assert.Equal("0-0000:       0000 jsb 0420", Assembler.GetMnemonic("0-0000:       0000 jsb 0420 ; call"));
 			Assert.Equal("0-0000:       0000 xyzzy", Assembler.GetMnemonic("0-0000:       0000 xyzzy"));
+			Assert.Equal("0-0000:       0000 p = 4", Assembler.GetMnemonic("0-0000:       0000 p = 4"));
 		}
 
 		[Fact]
@@ -132,6 +134,7 @@ namespace HP25LP.Tests
 			Assert.Equal(335, Assembler.GetOpcode(" go to 0123\r\nx"));
 			Assert.Equal(335, Assembler.GetOpcode(" go to 0123\nx"));
 			Assert.Equal("0-0000:       0000 return", Assembler.GetMnemonic("0-0000:       0000 return  ; x"));
+			Assert.Equal("0-0000:       0000 p = 5", Assembler.GetMnemonic("0-0000:       0000 p = 5"));
 		}
 
 		[Fact]

@@ -20,6 +20,21 @@ namespace HP25LP.Tests
 			Assert.Equal("0-0002:       1020 return", Retype(Box, "0-0002:       0000 nop", "return"));
 		}
 
+		[Fact]
+		public void KeyUpInCountModeStoresAllButTheCountColumns()
+		{
+			WriteRom(0, 0, 0);
+			App.ShowInstructionCount = true;
+			App.OpenROM(RomFile);
+			TextBox Box = App.Disassembly.Controls.OfType<TextBox>().Single();
+
+			Retype(Box, "0-0000:       0000 nop", "return");
+			Box.Text = Box.Text.Replace("0-0001:       0000 nop", "0-0001:       00");
+			typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Box, new object[] { new KeyEventArgs(Keys.Delete) });
+			Assert.Equal("0-0000:       1020 return", App.opcodebuf[0]);
+			Assert.Equal("0-0001:       00", App.opcodebuf[1]);
+		}
+
 		/// <summary>
 		/// Puts text at column 19 of the row, cuts the empty rows after the listing so that the
 		/// last row ends the box, then presses a key at column 19 and Enter through the box's
