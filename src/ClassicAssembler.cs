@@ -1,6 +1,4 @@
 using System;
-using ACTEmulator;
-using HP25LP;
 
 namespace HP25LP
 {

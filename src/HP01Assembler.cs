@@ -1,6 +1,4 @@
 using System;
-using HP25LP;
-using ACTEmulator;
 
 namespace HP25LP
 {

@@ -160,7 +160,6 @@ namespace HP25LP
         // store the edited lines in the buffer
         private void textBoxDisassembly_KeyUp(object sender, KeyEventArgs e)
         {
-            TextBox Box = (TextBox)sender;
             int i, j;
 
             i = FirstLine - 10;   // index in buffer
@@ -206,8 +205,7 @@ namespace HP25LP
         private void textBoxDisassembly_KeyPress(object sender, KeyPressEventArgs e)
         {
             TextBox Box = (TextBox)sender;
-            int opcode, col, npos;
-            string hexval;
+            int col;
 
             int i = -1;
             string s;
