@@ -488,7 +488,7 @@ namespace HP25LP
 		/// </summary>
 		public int GetOpcode(string opcodestring)
 		{
-			int i, j, k, m2, l;
+			int i, j, k, fieldLength, l;
 			string s, s2;
 			char[] Spaces = { ' ', '\r', '\n', '\t' };
 
@@ -586,7 +586,7 @@ namespace HP25LP
 							Mnemonic = misc_xx_mnem[i] + SplitOperands[0];
 							// "data -> c" takes no operand and always encodes as 56.
 							if ((l = i & 0xf) == 12) // "data -> c"
-								return ((56));
+								return 56;
 							var operands = s.Split(' ');
 							// ROM numbers are read as octal and all other operands as decimal.
 							// Values above 15 are rejected because the operand fills a 4-bit field
@@ -646,19 +646,19 @@ namespace HP25LP
 							// The field must appear in square brackets. A missing bracket throws,
 							// and the outer catch turns that into -1.
 							var splitString = s.Split('[');
-							var spaclPos = splitString[1].IndexOf(']');
-							var acctFieldString = splitString[1].Substring(0, spaclPos).ToLower();
-							Mnemonic = act_arith_mnem[i] + "[" + acctFieldString + "]";
+							var bracketPos = splitString[1].IndexOf(']');
+							var fieldString = splitString[1].Substring(0, bracketPos).ToLower();
+							Mnemonic = act_arith_mnem[i] + "[" + fieldString + "]";
 							for (k = 0; k < 8; k++)
 							{
-								m2 = act_field_mnem[k].Length;
-								if (acctFieldString == act_field_mnem[k])
+								fieldLength = act_field_mnem[k].Length;
+								if (fieldString == act_field_mnem[k])
 								{
 									// special cases
 									if (i == 32) i = 22;
 									if (i == 34) i = 26;
 									if (i == 33)
-										if (s.Substring(j + m2 + 3, 1) == "=") 
+										if (s.Substring(j + fieldLength + 3, 1) == "=") 
 											i = 23; 
 										else 
 											i = 27; 

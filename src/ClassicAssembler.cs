@@ -135,7 +135,7 @@ namespace HP25LP
         /// </summary>
         public int GetOpcode(string opcodestring)
         {
-            int i, j, imnem, val, ival;
+            int i, j, imnem, val, fieldLength;
             string line;
             char[] separator = new char[4] { ' ', '\r', '\n', '\t' };
 
@@ -227,8 +227,7 @@ namespace HP25LP
                     {
                         // Each of these mnemonics ends in a space, so the first token left is the
                         // decimal argument.
-                        string test = line.Substring(imnem);
-                        string[] parms = test.Split(' ');
+                        string[] parms = line.Substring(imnem).Split(' ');
                         val = Convert.ToInt32(parms[0]);
                         Mnemonic = classic_misc_xx_mnem[i] + val;
                         // These five forms put the argument at bit 7 and use bit 6 or 9 as part of
@@ -255,10 +254,9 @@ namespace HP25LP
                     imnem = classic_arith_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == classic_arith_mnem[i])
                     {
-                        string test = line;
                         // The field must be written in brackets. A line without "[" throws and
                         // yields -1.
-                        string[] parms = test.Split('[');
+                        string[] parms = line.Split('[');
                         int ibrack = parms[1].IndexOf(']');
                         string field = parms[1].Substring(0, ibrack);
                         Mnemonic = classic_arith_mnem[i] + '[' + field + ']';
@@ -266,13 +264,13 @@ namespace HP25LP
                         // entries.
                         for (j = 0; j < 8; j++)
                         {
-                            ival = classic_field_mnem[j].Length;
+                            fieldLength = classic_field_mnem[j].Length;
                             if (field == classic_field_mnem[j])
                             {
                                 // Entries 3 and 13 are both "if c", so index 13 is reached only
                                 // here, when "=" follows "if c[f] ". Example: in "if c[w] = 0",
                                 // position 4 + 1 + 3 = 8 holds "=".
-                                if (i == 3 && line.Substring(imnem + ival + 3, 1) == "=")
+                                if (i == 3 && line.Substring(imnem + fieldLength + 3, 1) == "=")
                                     i = 13;
                                 // Example: "a + c -> c[w]" is (14 << 5) | (3 << 2) | 2 = 462.
                                 return (i << 5) | (j << 2) | 2;

@@ -180,7 +180,7 @@ namespace HP25LP
                         val = 0;
                         // NOP is the all-zero word.
                         if (i == 0)
-                            return (0);
+                            return 0;
                         // "GOROM" is a prefix of "GOROMD" (index 13) and is found first, so the
                         // longer form is picked here.
                         if (i == 8 && line.Substring(0, imnem + 1) == hp01_misc_xx_mnem[13])
@@ -276,15 +276,15 @@ namespace HP25LP
                                 imnem = j;
                             }
                         }
-                        string test = line.Substring(imnem).Trim();
+                        string field = line.Substring(imnem).Trim();
                         // A missing field means W.
-                        if (test == "")
-                            test = "W";
-                        if ((j = test.IndexOfAny(separator)) > 0)
-                            test = test.Substring(0, j);
+                        if (field == "")
+                            field = "W";
+                        if ((j = field.IndexOfAny(separator)) > 0)
+                            field = field.Substring(0, j);
                         // Example: "C=C+1 X" gives (2 << 5) | (2 << 2) | 2 = 74.
                         for (j = 0; j < 8; j++)
-                            if (test == hp01_field_mnem[j])
+                            if (field == hp01_field_mnem[j])
                                 return (i << 5) | (j << 2) | 2;
                         // An unknown field fails the line instead of trying later entries.
                         break;
