@@ -606,7 +606,7 @@ namespace HP25LP
 							{
 								case 9: // "if p ="
 								case 11: // "if p #"
-									for (j = 0; j < 16; j++)
+									for (j = 0; j < p_test_map.Length; j++)
 										if (k == p_test_map[j])
 										{
 											k = j;
@@ -614,7 +614,7 @@ namespace HP25LP
 										}
 									break;
 								case 15: // "p ="
-									for (j = 0; j < 16; j++)
+									for (j = 0; j < p_set_map.Length; j++)
 										if (k == p_set_map[j])
 										{
 											k = j;
@@ -649,7 +649,7 @@ namespace HP25LP
 							var bracketPos = splitString[1].IndexOf(']');
 							var fieldString = splitString[1].Substring(0, bracketPos).ToLower();
 							Mnemonic = act_arith_mnem[i] + "[" + fieldString + "]";
-							for (k = 0; k < 8; k++)
+							for (k = 0; k < act_field_mnem.Length; k++)
 							{
 								fieldLength = act_field_mnem[k].Length;
 								if (fieldString == act_field_mnem[k])
@@ -684,7 +684,7 @@ namespace HP25LP
 							var s1 = s.Split(' ');
 							Mnemonic = nut_arith_mnem[i] + " " + s1[1];
 							s2 = s1[1].ToLower();
-							for (k = 0; k < 8; k++)
+							for (k = 0; k < act_field_mnem.Length; k++)
 								if (s2 == act_field_mnem[k])
 									return (i << 5) | (k << 2) | 2;
 						}

@@ -249,7 +249,7 @@ namespace HP25LP
                 }
 
                 i = 0;
-                while (i < 32)
+                while (i < classic_arith_mnem.Length)
                 {
                     imnem = classic_arith_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == classic_arith_mnem[i])
@@ -262,7 +262,7 @@ namespace HP25LP
                         Mnemonic = classic_arith_mnem[i] + '[' + field + ']';
                         // An unknown field ends this loop, and the scan goes on with later
                         // entries.
-                        for (j = 0; j < 8; j++)
+                        for (j = 0; j < classic_field_mnem.Length; j++)
                         {
                             fieldLength = classic_field_mnem[j].Length;
                             if (field == classic_field_mnem[j])

@@ -107,7 +107,7 @@ namespace HP25LP
                 }
 
                 i = 0;
-                while (i < 16)
+                while (i < hp01_010000_mnem.Length)
                 {
                     imnem = hp01_010000_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == hp01_010000_mnem[i])
@@ -116,7 +116,7 @@ namespace HP25LP
                 }
 
                 i = 0;
-                while (i < 16)
+                while (i < hp01_011100_mnem.Length)
                 {
                     imnem = hp01_011100_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == hp01_011100_mnem[i])
@@ -125,7 +125,7 @@ namespace HP25LP
                 }
 
                 i = 0;
-                while (i < 16)
+                while (i < hp01_111100_mnem.Length)
                 {
                     imnem = hp01_111100_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == hp01_111100_mnem[i])
@@ -134,7 +134,7 @@ namespace HP25LP
                 }
 
                 i = 0;
-                while (i < 16)
+                while (i < hp01_misc_mnem.Length)
                 {
                     imnem = hp01_misc_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == hp01_misc_mnem[i])
@@ -156,7 +156,7 @@ namespace HP25LP
                 string[] parms = line.Split(separator, System.StringSplitOptions.RemoveEmptyEntries);
 
                 i = 0;
-                while (i < 16)
+                while (i < hp01_SEQ_mnem.Length)
                 {
                     imnem = hp01_SEQ_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == hp01_SEQ_mnem[i])
@@ -172,7 +172,7 @@ namespace HP25LP
                 }
 
                 i = 0;
-                while (i < 16)
+                while (i < hp01_misc_xx_mnem.Length)
                 {
                     imnem = hp01_misc_xx_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == hp01_misc_xx_mnem[i])
@@ -225,7 +225,7 @@ namespace HP25LP
                                     // A value not in the map is used as it is.
                                     val = Convert.ToInt32(parms[2]);
                                     j = 0;
-                                    while (j < 16)
+                                    while (j < p_test_map.Length)
                                     {
                                         if (val == p_test_map[j])
                                         {
@@ -242,7 +242,7 @@ namespace HP25LP
                                         // 2, giving (3 << 2) | (2 << 6) = 140.
                                         val = Convert.ToInt32(parms[1]);
                                         j = 0;
-                                        while (j < 16)
+                                        while (j < p_set_map.Length)
                                         {
                                             if (val == p_set_map[j])
                                             {
@@ -261,7 +261,7 @@ namespace HP25LP
                 }
 
                 i = 0;
-                while (i < 32)
+                while (i < hp01_arith_mnem.Length)
                 {
                     imnem = hp01_arith_mnem[i].Length;
                     if (line.Length >= imnem && line.Substring(0, imnem) == hp01_arith_mnem[i])
@@ -283,7 +283,7 @@ namespace HP25LP
                         if ((j = field.IndexOfAny(separator)) > 0)
                             field = field.Substring(0, j);
                         // Example: "C=C+1 X" gives (2 << 5) | (2 << 2) | 2 = 74.
-                        for (j = 0; j < 8; j++)
+                        for (j = 0; j < hp01_field_mnem.Length; j++)
                             if (field == hp01_field_mnem[j])
                                 return (i << 5) | (j << 2) | 2;
                         // An unknown field fails the line instead of trying later entries.
