@@ -113,18 +113,18 @@ namespace HP25LP
         /// </summary>
         public int GetRegsChanged(ushort opcode)
         {
-            int cl = 0;
+            int reg = 0;
             if ((opcode & 3) == 0)
             {
                 int row = (opcode >> 2) & 15;
                 if (row == 10)
-                    cl = TraceRegisters10[opcode >> 6];
+                    reg = TraceRegisters10[opcode >> 6];
                 else
-                    cl = TraceRegisters00[row];
+                    reg = TraceRegisters00[row];
             }
             if ((opcode & 3) == 2)
-                cl = TraceRegistersArithmetik[opcode >> 5];
-            return cl;
+                reg = TraceRegistersArithmetik[opcode >> 5];
+            return reg;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using HP25LP;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
