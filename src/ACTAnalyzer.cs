@@ -38,7 +38,7 @@ namespace HP25LP
 				return "????";
 			if (ShowHex)
 				return " " + Convert.ToString(word, 16).PadLeft(3, '0').ToUpper();
-			return Convert.ToString(word, 8).PadLeft(4, '0');
+			return Octal(word);
 		}
 
 		/// <summary>
